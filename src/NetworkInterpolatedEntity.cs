@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class NetworkInterpolatedEntity : MonoBehaviour {
+
+    public Vector3 targetPosition;
+    public Quaternion targetRotation;
+
+    public bool interpolatePosition = true;
+    public bool interpolateRotation = true;
+
+    public float interpolationRate = 0.5f;
+
+    private Rigidbody body;
+
+    private void Awake()
+    {
+        body = GetComponent<Rigidbody>();
+    }
+
+    void FixedUpdate()
+    {
+        if (interpolatePosition)
+        {
+            if(body != null)
+            {
+                // The target is moved ahead by the body's velocity so the lerp chases the
+                // predicted position instead of the last received one.
+                targetPosition += body.velocity * Time.fixedDeltaTime;
+            }
+            // A fixed fraction is used each physics step; with rate 0.5 half of the remaining gap
+            // closes per step, regardless of frame time.
+            transform.position = Vector3.Lerp(transform.position, targetPosition, interpolationRate);
+        }
+
+        if (interpolateRotation)
+        {
+            if (body != null)
+            {
+                if (body.angularVelocity.magnitude > 0)
+                {
+                    Vector3 angleVelocity = transform.rotation.eulerAngles;
+                    // angularVelocity is in radians per second and eulerAngles in degrees, so both
+                    // units are summed as they are.
+                    angleVelocity += body.angularVelocity * Time.fixedDeltaTime;
+
+                    transform.rotation = Quaternion.Euler(angleVelocity);
+                }
+            }
+            transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, interpolationRate);
+        }
+    }
+}
