@@ -1,14 +1,17 @@
+using System.Collections.Generic;
+using Assets.AlteRia.Scripts.Gameplay;
 using UnityEngine;
 
 /// <summary>
 /// Wanders between random points inside a collider's world bounds; with no collider it stays still.
 /// </summary>
-public class RandomlyMoveInBounds : MonoBehaviour {
+public class RandomlyMoveInBounds : MonoBehaviour, IMove {
 
     public Collider movementBoundaries;
     public float speed = 1f;
     public Vector3 offset;
     private Vector3 target;
+    private List<ISpeedMultiplier> speedMultipliers = new List<ISpeedMultiplier>();
 
 	void Awake () {
         if ((bool)movementBoundaries)
@@ -19,7 +22,12 @@ public class RandomlyMoveInBounds : MonoBehaviour {
     {
         if (movementBoundaries != null)
         {
-            transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
+            float multipliedSpeed = speed;
+            foreach (ISpeedMultiplier multiplier in speedMultipliers)
+            {
+                multipliedSpeed *= multiplier.SpeedMultiplier;
+            }
+            transform.position = Vector3.MoveTowards(transform.position, target, multipliedSpeed * Time.deltaTime);
 
             // A small tolerance is used instead of exact equality so a new target is always picked
             // once the object arrives.
@@ -43,6 +51,14 @@ public class RandomlyMoveInBounds : MonoBehaviour {
         target.z = b.center.z + UnityEngine.Random.Range(-b.extents.z, b.extents.z);
         // The offset is added after sampling, so targets may lie outside the bounds.
         target += offset;
+    }
+
+    public List<ISpeedMultiplier> SpeedMultipliers
+    {
+        get
+        {
+            return speedMultipliers;
+        }
     }
 
     public Vector3 Target

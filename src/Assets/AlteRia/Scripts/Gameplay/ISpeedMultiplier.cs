@@ -1,0 +1,7 @@
+namespace Assets.AlteRia.Scripts.Gameplay
+{
+    public interface ISpeedMultiplier
+    {
+        float SpeedMultiplier { get; }
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The axis that RotateAround circles about.
+/// </summary>
+public enum Axis
+{
+    X,
+    Y,
+    Z
+}

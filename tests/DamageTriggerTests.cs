@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class DamageTriggerTests : SceneTest
+{
+    private static DamageTrigger trigger(DamageTrigger.DamageMode mode)
+    {
+        DamageTrigger trigger = new GameObject("trigger").AddComponent<DamageTrigger>();
+        trigger.mode = mode;
+        trigger.Damage = 2;
+        return trigger;
+    }
+
+    private static Health target(int hp)
+    {
+        GameObject gameObject = new GameObject("target");
+        gameObject.AddComponent<BoxCollider>();
+        Health health = gameObject.AddComponent<Health>();
+        health.HP = hp;
+        return health;
+    }
+
+    private static void send(DamageTrigger trigger, string message, Health target)
+    {
+        trigger.gameObject.SendMessage(message, target.GetComponent<Collider>());
+    }
+
+    [Fact]
+    public void MultiTargetDamagesEachOnceAndReportsKills()
+    {
+        DamageTrigger damage = trigger(DamageTrigger.DamageMode.MultiTarget);
+        List<(IDamage, IHealth, int)> damaged = new List<(IDamage, IHealth, int)>();
+        List<IHealth> killed = new List<IHealth>();
+        damage.DamageEvent.AddListener((source, health, amount) => damaged.Add((source, health, amount)));
+        damage.KillEvent.AddListener((source, health, amount) => killed.Add(health));
+        Health first = target(5);
+        Health second = target(2);
+
+        send(damage, "OnTriggerEnter", first);
+        send(damage, "OnTriggerEnter", first);
+        send(damage, "OnTriggerEnter", second);
+
+        Assert.Equal(3, first.HP);
+        Assert.Equal(0, second.HP);
+        Assert.Equal(new List<(IDamage, IHealth, int)> { (damage, first, 2), (damage, second, 2) }, damaged);
+        Assert.Equal(new List<IHealth> { second }, killed);
+    }
+}
