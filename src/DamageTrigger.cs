@@ -22,13 +22,13 @@ public class DamageTrigger : Trigger, IDamage
         /// <summary>
         /// This trigger stays in place but damages only the first target it hits
         /// </summary>
-        [Tooltip("This trigger is removed immediately after hitting the first target")]
+        [Tooltip("This trigger stays in place but damages only the first target it hits")]
         SingleTargetLinger,   
 
         /// <summary>
         /// Damage is applied once to each target that enters the trigger
         /// </summary>
-        [Tooltip("This trigger is removed immediately after hitting the first target")]
+        [Tooltip("Damage is applied once to each target that enters the trigger")]
         MultiTarget,
 
         //Damage is applied to any target that stays within the trigger volume

@@ -129,9 +129,7 @@ public class FollowPath : MonoBehaviour
 		
 		if ( index < MinIndex || index > MaxIndex )
 		{
-			// An invalid index resets to MinIndex + 2, not MinIndex. With min 0 and max 1 that
-			// gives 2, which is still above the max.
-			index = MinIndex + 2;
+			index = MinIndex;
 		}
 		
 	}

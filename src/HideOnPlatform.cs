@@ -37,6 +37,48 @@ public class HideOnPlatform : MonoBehaviour {
             hide();
         }
         #endif
+        #if UNITY_IOS
+        if (hideOnIOS)
+        {
+            hide();
+        }
+        #endif
+        #if UNITY_STANDALONE_WIN
+        if (hideOnWindows)
+        {
+            hide();
+        }
+        #endif
+        #if UNITY_STANDALONE_OSX
+        if (hideOnOSX)
+        {
+            hide();
+        }
+        #endif
+        #if UNITY_STANDALONE_LINUX
+        if (hideOnLinux)
+        {
+            hide();
+        }
+        #endif
+        #if UNITY_WEBGL
+        if (hideOnWebGL)
+        {
+            hide();
+        }
+        #endif
+        #if UNITY_FACEBOOK
+        if (hideOnFacebook)
+        {
+            hide();
+        }
+        #endif
+        #if UNITY_N3DS
+        if (hideOn3DS)
+        {
+            hide();
+        }
+        #endif
     }
 
     private void hide()

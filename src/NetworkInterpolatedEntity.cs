@@ -39,9 +39,8 @@ public class NetworkInterpolatedEntity : MonoBehaviour {
                 if (body.angularVelocity.magnitude > 0)
                 {
                     Vector3 angleVelocity = transform.rotation.eulerAngles;
-                    // angularVelocity is in radians per second and eulerAngles in degrees, so both
-                    // units are summed as they are.
-                    angleVelocity += body.angularVelocity * Time.fixedDeltaTime;
+                    // angularVelocity is in radians per second and eulerAngles in degrees.
+                    angleVelocity += body.angularVelocity * Mathf.Rad2Deg * Time.fixedDeltaTime;
 
                     transform.rotation = Quaternion.Euler(angleVelocity);
                 }

@@ -32,9 +32,9 @@ public class OrbitAround : MonoBehaviour
         if (scaleSpeedToRadius)
         {
             float distance = Vector3.Distance(target.position, transform.position);
-            // Subtracts 10 degrees per second for each unit of distance, so at 20 units a speed of
-            // 60 becomes -140, reversing direction.
-            speed -= (distance * 10f);
+            // Subtracts 1 degree per second for each 10 units of distance, so at 20 units a speed
+            // of 60 becomes 58.
+            speed -= (distance / 10f);
         }
     }
 

@@ -94,22 +94,22 @@ public class RotateAround : MonoBehaviour, IHaveCenter
         // face the x and z axis
         if ( axis == Axis.X )
         {
-            newPosition.y = y;
-            newPosition.z = x;
+            newPosition.y += y;
+            newPosition.z += x;
         }
 
         // face the x and y axis
         else if ( axis == Axis.Y )
         {
-            newPosition.x = x;
-            newPosition.z = y;
+            newPosition.x += x;
+            newPosition.z += y;
         }
 
         // face the y and z axis
         else
         {
-            newPosition.x = x;
-            newPosition.y = y;
+            newPosition.x += x;
+            newPosition.y += y;
         }
 
         return newPosition;

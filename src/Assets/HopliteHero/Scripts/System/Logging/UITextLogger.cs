@@ -49,10 +49,7 @@ namespace Assets.HopliteHero.Scripts.System.Logging
 
         public void log(object obj)
         {
-            Debug.Log(obj);
-            // The object overload neither trims to maxLength nor looks up the Text component
-            // first, so it throws if text is null.
-            text.text += "\n" + obj.ToString();
+            log(obj.ToString());
         }
     }
 }
