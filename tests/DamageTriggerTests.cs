@@ -46,4 +46,40 @@ public class DamageTriggerTests : SceneTest
         Assert.Equal(new List<(IDamage, IHealth, int)> { (damage, first, 2), (damage, second, 2) }, damaged);
         Assert.Equal(new List<IHealth> { second }, killed);
     }
+
+    [Fact]
+    public void SingleTargetModesDamageOnlyTheFirstAndSingleTargetRemovesItself()
+    {
+        DamageTrigger linger = trigger(DamageTrigger.DamageMode.SingleTargetLinger);
+        Health first = target(5);
+        Health second = target(5);
+        send(linger, "OnTriggerEnter", first);
+        send(linger, "OnTriggerEnter", second);
+        DamageTrigger single = trigger(DamageTrigger.DamageMode.SingleTarget);
+        Health hit = target(5);
+        send(single, "OnTriggerEnter", hit);
+        Engine.Step();
+
+        Assert.Equal(new[] { 3, 5, 3 }, new[] { first.HP, second.HP, hit.HP });
+        Assert.True(linger.gameObject != null);
+        Assert.True(single.gameObject == null);
+    }
+
+    [Fact]
+    public void ContinuousDamagesOnEveryStayOnlyAndSparesIgnoredTags()
+    {
+        DamageTrigger damage = trigger(DamageTrigger.DamageMode.ContinuousMultiTarget);
+        damage.IgnoreTags.Add("Player");
+        Health enemy = target(9);
+        Health player = target(9);
+        player.gameObject.tag = "Player";
+
+        send(damage, "OnTriggerEnter", enemy);
+        send(damage, "OnTriggerStay", enemy);
+        send(damage, "OnTriggerStay", enemy);
+        send(damage, "OnTriggerStay", player);
+
+        Assert.Equal(5, enemy.HP);
+        Assert.Equal(9, player.HP);
+    }
 }
