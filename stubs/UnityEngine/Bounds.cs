@@ -9,8 +9,8 @@ namespace UnityEngine
             extents = size * 0.5f;
         }
 
-        public Vector3 center { get; set; }
+        public Vector3 center { get; }
 
-        public Vector3 extents { get; set; }
+        public Vector3 extents { get; }
     }
 }

@@ -4,11 +4,8 @@ namespace UnityEngine
     [System.AttributeUsage(System.AttributeTargets.Field)]
     public sealed class TooltipAttribute : System.Attribute
     {
-        public readonly string tooltip;
-
         public TooltipAttribute(string tooltip)
         {
-            this.tooltip = tooltip;
         }
     }
 }
