@@ -61,12 +61,17 @@ namespace UnityEngine
                 foreach (Component component in gameObject.components.ToArray())
                 {
                     MonoBehaviour behaviour = component as MonoBehaviour;
-                    if (behaviour != null && isRunning(behaviour) && !behaviour.started)
+                    if (behaviour == null)
+                    {
+                        continue;
+                    }
+                    if (isRunning(behaviour) && !behaviour.started)
                     {
                         behaviour.started = true;
                         Call(behaviour, "Start");
                     }
-                    if (behaviour != null && isRunning(behaviour))
+                    // Start may have switched it off
+                    if (isRunning(behaviour))
                     {
                         Call(behaviour, method);
                     }
