@@ -167,9 +167,8 @@ public class DamageTrigger : Trigger, IDamage
         if (target == null)
             return;
 
-        // Single-target modes stop after the first recorded hit. SingleTarget destroys itself and
-        // never records one, so it relies on the pending Destroy to stop later hits in the same
-        // frame.
+        // Single-target modes stop after the first recorded hit, which also stops later hits in
+        // the same frame, before SingleTarget's pending Destroy takes effect.
         if (mode == DamageMode.SingleTarget || mode == DamageMode.SingleTargetLinger)
         {
             if (hit.Count > 0)
@@ -198,7 +197,7 @@ public class DamageTrigger : Trigger, IDamage
             // this trigger intact.
             Destroy(gameObject);
         }
-        else if (mode != DamageMode.ContinuousMultiTarget)
+        if (mode != DamageMode.ContinuousMultiTarget)
         {
             hit.Add(target);
         }

@@ -81,13 +81,12 @@ public class ElasticFollowCamera : MonoBehaviour
             // lerp if necessary
             if ( lerp && !moving )
             {
-                // While the coroutine is running, later frames fall into the else branch, so
-                // MoveTowards also moves the camera in the same tick.
+                // While the coroutine is running, later frames leave the camera to it.
                 StartCoroutine( lerpTowardsTarget( currentCenter ) );
             }
 
             // or else move towards the target
-            else
+            else if ( !lerp )
             {
                 // move towards position
                 Vector3 newCenter = 

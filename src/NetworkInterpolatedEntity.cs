@@ -38,11 +38,10 @@ public class NetworkInterpolatedEntity : MonoBehaviour {
             {
                 if (body.angularVelocity.magnitude > 0)
                 {
-                    Vector3 angleVelocity = transform.rotation.eulerAngles;
-                    // angularVelocity is in radians per second and eulerAngles in degrees.
-                    angleVelocity += body.angularVelocity * Mathf.Rad2Deg * Time.fixedDeltaTime;
+                    // angularVelocity is in radians per second about world axes; AngleAxis takes degrees.
+                    Vector3 angleVelocity = body.angularVelocity * Mathf.Rad2Deg * Time.fixedDeltaTime;
 
-                    transform.rotation = Quaternion.Euler(angleVelocity);
+                    transform.rotation = Quaternion.AngleAxis(angleVelocity.magnitude, angleVelocity) * transform.rotation;
                 }
             }
             transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, interpolationRate);

@@ -12,7 +12,7 @@ public class OrbitAround : MonoBehaviour
     public bool scaleSpeedToRadius = true;
 
     /// <summary>
-    /// Places the object in the plane perpendicular to axis by crossing axis with forward. Parallel
+    /// Places the object around target, in the plane perpendicular to axis, by crossing axis with forward. Parallel
     /// vectors give zero, so it falls back to up.
     /// </summary>
     void Start()
@@ -27,7 +27,7 @@ public class OrbitAround : MonoBehaviour
         Vector3 position = Vector3.Cross(axis, Vector3.forward);
         if (position.magnitude == 0)
             position = Vector3.Cross(axis, Vector3.up);
-        transform.position = position;
+        transform.position = target.position + position;
 
         if (scaleSpeedToRadius)
         {

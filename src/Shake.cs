@@ -31,6 +31,12 @@ public class Shake : MonoBehaviour
 
     void OnEnable() 
     {
+        // A shake cut off by a disable is ended first, so its jittered position is not recorded.
+        if ( isShaking )
+        {
+            StopShaking();
+        }
+
         // Recorded here so StopShaking has a position to restore even before the first shake.
         originalPos = target.localPosition;
     }

@@ -5,7 +5,7 @@ public class SpriteStrobeEffect : StrobeEffectBase
 {
     private SpriteRenderer renderer;
 
-    void Start()
+    void Awake()
     {
         // RequireComponent guarantees a SpriteRenderer, so this lookup is never null.
         renderer = GetComponent<SpriteRenderer>();

@@ -29,6 +29,8 @@ public class StrobeEffectBase : MonoBehaviour
         if (strobeRoutine != null)
             StopCoroutine(strobeRoutine);
         strobeRoutine = null;
+        // A disable during the off phase must not leave the object hidden for the next cycle.
+        TurnOn();
     }
 
     protected virtual IEnumerator strobe()

@@ -20,9 +20,9 @@ public class Trigger : MonoBehaviour {
 
     private void Awake()
     {
-        // The serialized list is turned into a set here; subclasses read ignoreTagsHash directly
-        // and would hit null if they ran before this Awake.
-        ignoreTagsHash = new HashSet<string>(ignoreTags);
+        // The serialized list joins the set here, keeping tags added from code; subclasses read
+        // ignoreTagsHash directly and would hit null if they ran before this Awake.
+        IgnoreTags.UnionWith(ignoreTags);
     }
 
     public HashSet<string> IgnoreTags

@@ -4,11 +4,16 @@ using Xunit;
 
 public class DamageTriggerTests : SceneTest
 {
-    private static DamageTrigger trigger(DamageTrigger.DamageMode mode)
+    private static DamageTrigger trigger(DamageTrigger.DamageMode mode, params string[] ignoreTags)
     {
-        DamageTrigger trigger = new GameObject("trigger").AddComponent<DamageTrigger>();
+        GameObject gameObject = new GameObject("trigger");
+        gameObject.SetActive(false);
+        DamageTrigger trigger = gameObject.AddComponent<DamageTrigger>();
         trigger.mode = mode;
         trigger.Damage = 2;
+        // added from code before Awake
+        trigger.IgnoreTags.UnionWith(ignoreTags);
+        gameObject.SetActive(true);
         return trigger;
     }
 
@@ -57,10 +62,12 @@ public class DamageTriggerTests : SceneTest
         send(linger, "OnTriggerEnter", second);
         DamageTrigger single = trigger(DamageTrigger.DamageMode.SingleTarget);
         Health hit = target(5);
+        Health sameFrame = target(5);
         send(single, "OnTriggerEnter", hit);
+        send(single, "OnTriggerEnter", sameFrame);
         Engine.Step();
 
-        Assert.Equal(new[] { 3, 5, 3 }, new[] { first.HP, second.HP, hit.HP });
+        Assert.Equal(new[] { 3, 5, 3, 5 }, new[] { first.HP, second.HP, hit.HP, sameFrame.HP });
         Assert.True(linger.gameObject != null);
         Assert.True(single.gameObject == null);
     }
@@ -68,8 +75,7 @@ public class DamageTriggerTests : SceneTest
     [Fact]
     public void ContinuousDamagesOnEveryStayOnlyAndSparesIgnoredTags()
     {
-        DamageTrigger damage = trigger(DamageTrigger.DamageMode.ContinuousMultiTarget);
-        damage.IgnoreTags.Add("Player");
+        DamageTrigger damage = trigger(DamageTrigger.DamageMode.ContinuousMultiTarget, "Player");
         Health enemy = target(9);
         Health player = target(9);
         player.gameObject.tag = "Player";

@@ -49,12 +49,13 @@ public class MovementTests : SceneTest
     {
         OrbitAround orbit = new GameObject("orbit").AddComponent<OrbitAround>();
         orbit.target = new GameObject("target").transform;
+        orbit.target.position = new Vector3(3f, 1f, 2f);
         orbit.randomizeAngle = false;
         orbit.axis = new Vector3(0f, 5f, 0f);
         Engine.Step(50);
         // 60 degrees a second less 5 / 10 for the radius, for one second, about the y axis
         float angle = 59.5f * Mathf.Deg2Rad;
-        assertNear(new Vector3(5f * Mathf.Cos(angle), 0f, -5f * Mathf.Sin(angle)), orbit.transform.position);
+        assertNear(orbit.target.position + new Vector3(5f * Mathf.Cos(angle), 0f, -5f * Mathf.Sin(angle)), orbit.transform.position);
     }
 
     [Theory]
@@ -126,6 +127,27 @@ public class MovementTests : SceneTest
         }
     }
 
+    /// <summary>
+    /// Sees the camera after its FixedUpdate and after the coroutines that wait for the fixed step.
+    /// </summary>
+    private class Watch : MonoBehaviour
+    {
+        public Transform watched;
+        public Transform target;
+        public float nearest = float.MaxValue;
+        public bool movedAway;
+
+        void FixedUpdate() { check(); }
+        void Update() { check(); }
+
+        private void check()
+        {
+            float distance = Vector3.Distance(watched.position, target.position);
+            movedAway |= distance > nearest + 1e-4f;
+            nearest = Math.Min(nearest, distance);
+        }
+    }
+
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
@@ -149,7 +171,12 @@ public class MovementTests : SceneTest
             // the lerp coroutine lags behind a moving target and catches up once it stops
             Assert.True(lerp || Vector3.Distance(cameraObject.transform.position - offset, target.position) <= 1f);
         }
+        Watch watch = new GameObject("watch").AddComponent<Watch>();
+        watch.watched = cameraObject.transform;
+        watch.target = target;
         Engine.Step(100);
+        // nothing pulls the camera back while it closes in on the still target
+        Assert.False(watch.movedAway);
         Assert.True(Vector3.Distance(cameraObject.transform.position - offset, target.position) <= 1f);
     }
 
@@ -170,16 +197,27 @@ public class MovementTests : SceneTest
         Assert.Equal(6f, still.transform.position.x, 4);
     }
 
-    [Fact]
-    public void NetworkEntityTurnsByItsAngularVelocityInDegrees()
+    private static Transform turn(Quaternion start, Vector3 degreesPerSecond)
     {
         GameObject turning = new GameObject("turning");
-        turning.AddComponent<Rigidbody>().angularVelocity = new Vector3(0f, 90f * Mathf.Deg2Rad, 0f);
+        turning.transform.rotation = start;
+        turning.AddComponent<Rigidbody>().angularVelocity = degreesPerSecond * Mathf.Deg2Rad;
         NetworkInterpolatedEntity entity = turning.AddComponent<NetworkInterpolatedEntity>();
         entity.interpolatePosition = false;
         entity.interpolationRate = 0f;
+        return turning.transform;
+    }
+
+    [Fact]
+    public void NetworkEntityTurnsByItsAngularVelocityInDegreesAboutWorldAxes()
+    {
+        Transform turning = turn(Quaternion.identity, new Vector3(0f, 90f, 0f));
+        Transform facingRight = turn(Quaternion.Euler(new Vector3(0f, 90f, 0f)), new Vector3(90f, 0f, 0f));
         Engine.Step(50);
-        Assert.Equal(90f, turning.transform.rotation.eulerAngles.y, 2);
+        Assert.Equal(90f, turning.rotation.eulerAngles.y, 2);
+        // a quarter turn about the world x axis keeps it facing right and tips its top forward
+        assertNear(new Vector3(1f, 0f, 0f), facingRight.rotation * Vector3.forward);
+        assertNear(new Vector3(0f, 0f, 1f), facingRight.rotation * Vector3.up);
     }
 
     [Fact]

@@ -24,9 +24,9 @@ namespace Assets.HopliteHero.Scripts.System {
 		
 		
 		public void Add(K key, V value){
-			// Evicts before adding. Adding a key that already exists still throws from
-			// Dictionary.Add, after the oldest entry has been evicted.
-			if(dictionary.Count == maxCapacity){
+			// Evicts before adding. Adding a key that already exists throws from Dictionary.Add
+			// and evicts nothing.
+			if(dictionary.Count == maxCapacity && !dictionary.ContainsKey(key)){
 				K removeThisKey = orderedKeys[0];
 				// RemoveAt(0) shifts the whole list, so eviction costs time in proportion to
 				// capacity.
