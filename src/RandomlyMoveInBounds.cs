@@ -14,7 +14,7 @@ public class RandomlyMoveInBounds : MonoBehaviour, IMove {
     private List<ISpeedMultiplier> speedMultipliers = new List<ISpeedMultiplier>();
 
 	void Awake () {
-        if ((bool)movementBoundaries)
+        if (movementBoundaries)
             chooseNewTarget();
     }
 
