@@ -7,7 +7,7 @@ public class ScaleInEffect : MonoBehaviour
 
     private Vector3 initialScale;
 
-    private Vector3 ZERO = new Vector3(0, 0, 0);
+    private Vector3 ZERO = Vector3.zero;
     float t;
 
     void Start()
