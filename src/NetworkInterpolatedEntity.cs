@@ -39,9 +39,9 @@ public class NetworkInterpolatedEntity : MonoBehaviour {
                 if (body.angularVelocity.magnitude > 0)
                 {
                     // angularVelocity is in radians per second about world axes; AngleAxis takes degrees.
-                    Vector3 angleVelocity = body.angularVelocity * Mathf.Rad2Deg * Time.fixedDeltaTime;
+                    Vector3 turnThisStep = body.angularVelocity * Mathf.Rad2Deg * Time.fixedDeltaTime;
 
-                    transform.rotation = Quaternion.AngleAxis(angleVelocity.magnitude, angleVelocity) * transform.rotation;
+                    transform.rotation = Quaternion.AngleAxis(turnThisStep.magnitude, turnThisStep) * transform.rotation;
                 }
             }
             transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, interpolationRate);
